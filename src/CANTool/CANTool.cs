@@ -506,7 +506,7 @@ namespace CANTool
                 ECUAIN3.y = CANToolConfig.dECU8;
                 ECUAIN4.y = CANToolConfig.dECU9;
                 ECUAIN5.y = CANToolConfig.dECU34;
-                ECUAIN6.y = CANToolConfig.dECU34;
+                ECUAIN6.y = CANToolConfig.dECU35;
                 ECUSPEED.y = CANToolConfig.dECU10;
                 ECUOILT.y = CANToolConfig.dECU12;
                 ECUOILP.y = CANToolConfig.dECU13;

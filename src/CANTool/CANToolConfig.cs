@@ -218,7 +218,6 @@ namespace CANTool
             // Save device table to xml
             XElement data = new XElement("Data");
             XElement rows = new XElement("Rows");
-            foreach (var row in listViewDevices.Items)
             {
                 XDocument newInformationXml = new XDocument(new XElement("Data",
                 (
@@ -442,6 +441,129 @@ namespace CANTool
             else
             {
                 VCI_ResetCAN(m_devtype, m_devind, m_canind);
+            }
+        }
+
+        /// <summary>
+        /// Link CAN Lambda status byte, as text.
+        /// </summary>
+        static readonly string[] LinkStatus = { "Off", "Disabled", "Initialising", "Diagnostics", "Calibration", "Heating", "Operating" };
+
+        /// <summary>
+        /// Reads the waiting frames and decodes each one for the device row whose MSGID (decimal)
+        /// equals its ID, adding 1 to that row's Packets. A frame that matches no row is only
+        /// shown in the debug list.
+        /// </summary>
+        unsafe private void timer_rec_Tick(object sender, EventArgs e)
+        {
+            // EGTs are stored in the unit the info box labels them with
+            Func<int, float> egt = c => checkBoxShowF.Checked ? c * 9f / 5f + 32 : c;
+            // Lambda is stored as AFR when the lambda channels are labelled AFR
+            float afr = checkBoxAFRUnit.Checked ? float.Parse(maskedAFRV.Text) : 1;
+            UInt32 res = VCI_Receive(m_devtype, m_devind, m_canind, ref m_recobj[0], 1000, 0);
+            for (UInt32 i = 0; i < res; i++)
+            {
+                VCI_CAN_OBJ obj = m_recobj[i];
+                byte* d = obj.Data;
+                if (checkBoxDebug.Checked)
+                {
+                    frame = "ID: " + obj.ID.ToString("X3") + " Data:";
+                    for (int j = 0; j < obj.DataLen; j++)
+                        frame += " " + d[j].ToString("X2");
+                    listBox_Info.Items.Add(frame);
+                }
+                ListViewItem item = listViewDevices.Items.Cast<ListViewItem>().FirstOrDefault(row => UInt32.Parse(row.SubItems[1].Text) == m_recobj[i].ID);
+                if (item == null)
+                    continue;
+                item.SubItems[2].Text = (Int32.Parse(item.SubItems[2].Text) + 1).ToString();
+                if (item.Text.Contains("ECUMaster EGT CH 1-4"))
+                {
+                    dEGT1 = egt(d[0] | d[1] << 8);
+                    dEGT2 = egt(d[2] | d[3] << 8);
+                    dEGT3 = egt(d[4] | d[5] << 8);
+                    dEGT4 = egt(d[6] | d[7] << 8);
+                }
+                else if (item.Text.Contains("ECUMaster EGT CH 5-8"))
+                {
+                    dEGT5 = egt(d[0] | d[1] << 8);
+                    dEGT6 = egt(d[2] | d[3] << 8);
+                    dEGT7 = egt(d[4] | d[5] << 8);
+                    dEGT8 = egt(d[6] | d[7] << 8);
+                }
+                else if (item.Text.Contains("Spartan3"))
+                {
+                    // High byte first; bytes 2-3 hold the sensor temperature
+                    dLAM1 = (d[0] << 8 | d[1]) / 1000f * afr;
+                    sLAM1 = d[4].ToString();
+                }
+                else if (item.Text.Contains("Link CAN Lambda") && d[0] == 50)
+                {
+                    // Frame index 50 only, high byte first
+                    seLam1 = d[1].ToString();
+                    dLAM1 = (d[2] << 8 | d[3]) / 1000f * afr;
+                    stLam1 = d[4] << 8 | d[5];
+                    sLAM1 = d[6] < LinkStatus.Length ? LinkStatus[d[6]] : d[6].ToString();
+                }
+                else if (item.Text.Contains("EMU Black0"))
+                {
+                    dECU1 = d[0] | d[1] << 8;
+                    dECU2 = d[2] * 0.5f;
+                    dECU3 = (sbyte)d[3];
+                    dECU4 = d[4] | d[5] << 8;
+                    dECU5 = (d[6] | d[7] << 8) * 0.016129f;
+                }
+                else if (item.Text.Contains("EMU Black1"))
+                {
+                    dECU6 = (d[0] | d[1] << 8) * 0.0048828125f;
+                    dECU7 = (d[2] | d[3] << 8) * 0.0048828125f;
+                    dECU8 = (d[4] | d[5] << 8) * 0.0048828125f;
+                    dECU9 = (d[6] | d[7] << 8) * 0.0048828125f;
+                }
+                else if (item.Text.Contains("EMU Black2"))
+                {
+                    dECU10 = d[0] | d[1] << 8;
+                    dECU11 = d[2];
+                    dECU12 = d[3];
+                    dECU13 = d[4] * 0.0625f;
+                    dECU14 = d[5] * 0.03125f;
+                    dECU15 = (short)(d[6] | d[7] << 8);
+                }
+                else if (item.Text.Contains("EMU Black3"))
+                {
+                    dECU16 = (sbyte)d[0] * 0.5f;
+                    dECU17 = d[1] * 0.05f;
+                    dECU18 = d[2] * 0.0078125f;
+                    dECU19 = d[3] * 0.5f;
+                    dECU20 = d[4] | d[5] << 8;
+                    dECU21 = d[6] | d[7] << 8;
+                }
+                else if (item.Text.Contains("EMU Black4"))
+                {
+                    dECU22 = d[0];
+                    dECU23 = d[1];
+                    dECU24 = (d[2] | d[3] << 8) * 0.027f;
+                    dECU25 = d[4] | d[5] << 8;
+                    dECU26 = d[6];
+                    dECU27 = d[7];
+                }
+                else if (item.Text.Contains("EMU Black5"))
+                {
+                    dECU28 = d[0] * 0.5f;
+                    dECU29 = d[1] * 0.5f;
+                    dECU30 = d[2] | d[3] << 8;
+                    dECU31 = d[4] | d[5] << 8;
+                    dECU32 = d[6];
+                    dECU33 = d[7];
+                }
+                else if (item.Text.Contains("EMU Black6"))
+                {
+                    dECU34 = (d[0] | d[1] << 8) * 0.0048828125f;
+                    dECU35 = (d[2] | d[3] << 8) * 0.0048828125f;
+                    dECU36 = d[4];
+                    dECU37 = d[5];
+                    dECU38 = d[6];
+                    dECU39 = d[7];
+                }
             }
         }
 
@@ -728,6 +850,37 @@ namespace CANTool
                 CANTool.dynodata.Enabled = false;
             }
 
+        }
+
+        /// <summary>
+        /// While the adapter is open, sends the dyno's latest readings on MSGID 1 (RPM, wheel HP x 10,
+        /// wheel torque x 10) and MSGID 2 (AUX1-3 x 10, EGT), 16-bit values low byte first.
+        /// </summary>
+        unsafe private void YourDynoCAN_Tick_1(object sender, EventArgs e)
+        {
+            if (m_bOpen == 0)
+                return;
+            VCI_CAN_OBJ obj = new VCI_CAN_OBJ();
+            obj.DataLen = 8;
+            byte* d = obj.Data;
+            Action<int, double> word = (index, value) =>
+            {
+                int w = (int)Math.Round(value);
+                d[index] = (byte)w;
+                d[index + 1] = (byte)(w >> 8);
+            };
+            obj.ID = UInt32.Parse(maskedMSGID1.Text);
+            word(0, CANTool.DRPM);
+            word(2, CANTool.DHP * 10);
+            word(4, CANTool.DNM * 10);
+            word(6, 0);
+            VCI_Transmit(m_devtype, m_devind, m_canind, ref obj, 1);
+            obj.ID = UInt32.Parse(maskedMSGID2.Text);
+            word(0, CANTool.AUX1 * 10);
+            word(2, CANTool.AUX2 * 10);
+            word(4, CANTool.AUX3 * 10);
+            word(6, CANTool.EGT);
+            VCI_Transmit(m_devtype, m_devind, m_canind, ref obj, 1);
         }
 
 
