@@ -1027,7 +1027,6 @@ namespace CANTool
             // 
             this.groupBox4.Controls.Add(this.DLink);
             this.groupBox4.Controls.Add(this.infostring);
-            this.groupBox4.Controls.Add(this.button_Clear);
             this.groupBox4.Location = new System.Drawing.Point(4, 211);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(328, 137);
@@ -1057,7 +1056,7 @@ namespace CANTool
             // 
             // button_Clear
             // 
-            this.button_Clear.Location = new System.Drawing.Point(232, 264);
+            this.button_Clear.Location = new System.Drawing.Point(143, 211);
             this.button_Clear.Name = "button_Clear";
             this.button_Clear.Size = new System.Drawing.Size(75, 25);
             this.button_Clear.TabIndex = 8;
@@ -1395,6 +1394,7 @@ namespace CANTool
             // 
             // tabSettings
             // 
+            this.tabSettings.Controls.Add(this.button_Clear);
             this.tabSettings.Controls.Add(this.checkBoxemublack);
             this.tabSettings.Controls.Add(this.button2);
             this.tabSettings.Controls.Add(this.labelMSGID2);

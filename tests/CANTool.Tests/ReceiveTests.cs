@@ -87,11 +87,11 @@ namespace CANTool.Tests
                 Assert.Equal(3, debug.Count);
                 Assert.Equal("ID: 611 Data: FF FF 00 00 00 00 00 00", debug[1]);
                 Click(form, "button_Clear");
-                Assert.Equal(0, debug.Count);
+                Assert.Empty(debug);
 
                 Check(form, "checkBoxDebug", false);
                 Receive(form, "610#E803000000000000");
-                Assert.Equal(0, debug.Count);
+                Assert.Empty(debug);
             }
         }
 
