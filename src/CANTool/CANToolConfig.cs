@@ -170,7 +170,7 @@ namespace CANTool
                 // DllImport("controlcan.dll") is resolved by module name, so loading the extracted
                 // copy here, before any VCI_ call, makes every VCI_ import bind to it. This must
                 // run before the first VCI_ call.
-                NativeMethods.LoadLibrary(libraryName);
+                NativeMethods.LoadLibrary(assemblyLocation);
                 return assemblyLocation;
             }
         }
@@ -250,8 +250,12 @@ namespace CANTool
 
             InitializeComponent();
 
-            // This has to come after InitializeComponent, which creates the combo box.
-            comboBox_CANIndex.SelectedIndex = 0;
+            // This has to come after InitializeComponent, which creates the combo box and selects
+            // the saved port. Port 0 is chosen only when no port is saved.
+            if (comboBox_CANIndex.SelectedIndex < 0)
+            {
+                comboBox_CANIndex.SelectedIndex = 0;
+            }
             int i = 0;
             m_arrdevtype[i] = DEV_USBCAN;
             // Post-increment means both writes go to index 0, so m_arrdevtype[0] ends as
@@ -266,7 +270,7 @@ namespace CANTool
                 XDocument doc = XDocument.Load(dlldir + ".xml");
                 foreach (XElement plant in doc.Descendants("Device"))
                 {
-                    ListViewItem device = new ListViewItem(new String[] { plant.Element("DName").Value, plant.Element("msgid").Value, plant.Element("packets").Value });
+                    ListViewItem device = new ListViewItem(new String[] { plant.Element("DName").Value, plant.Element("msgid").Value, plant.Element("packets").Value, (string)plant.Element("guage") });
                     listViewDevices.Items.Add(device);
                 }
             }
@@ -389,13 +393,13 @@ namespace CANTool
                         config.Timing0 = 0x80;
                         config.Timing1 = 0xfa;
                         break;
-                    case 12:	//666 kbaud, 77.7% sample point
-                        config.Timing0 = 0x80;
-                        config.Timing1 = 0xfa;
-                        break;
-                    case 13:	//800 kbaud, 73.3% sample point
+                    case 12:	//666 kbaud, 66.7% sample point
                         config.Timing0 = 0x80;
                         config.Timing1 = 0xb6;
+                        break;
+                    case 13:	//800 kbaud, 80% sample point
+                        config.Timing0 = 0x00;
+                        config.Timing1 = 0x16;
                         break;
                     default: // Default = 1000 Kbps
                         config.Timing0 = 0;

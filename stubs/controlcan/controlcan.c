@@ -3,7 +3,9 @@
  * VCI_ calls that CANTool makes, over text files in cansend form (610#E8030000F4010000, hex ID,
  * hex data). The adapter counts as plugged in while the file named by CONTROLCAN_RX exists;
  * after VCI_StartCAN, VCI_Receive returns the lines appended to that file since, and
- * VCI_Transmit appends each frame as a line to the file named by CONTROLCAN_TX.
+ * VCI_Transmit appends each frame as a line to the file named by CONTROLCAN_TX. When
+ * CONTROLCAN_BITRATE gives the bus speed in kbit/s, a channel initialised for another speed
+ * neither receives nor sends.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -23,7 +25,18 @@ typedef struct
     unsigned char Reserved[3];
 } VCI_CAN_OBJ;
 
-static int started;
+typedef struct
+{
+    unsigned int AccCode;
+    unsigned int AccMask;
+    unsigned int Reserved;
+    unsigned char Filter;
+    unsigned char Timing0;
+    unsigned char Timing1;
+    unsigned char Mode;
+} VCI_INIT_CONFIG;
+
+static int started, on_bus_speed = 1;
 static long rx_offset;
 
 static FILE *open_env(const char *name, const char *mode)
@@ -52,8 +65,13 @@ unsigned int VCI_CloseDevice(unsigned int type, unsigned int index)
     return 1;
 }
 
-unsigned int VCI_InitCAN(unsigned int type, unsigned int index, unsigned int can, void *config)
+/* SJA1000 timing at 16 MHz: a time quantum is (Timing0 bits 0-5 + 1) / 8 MHz, and a bit is
+ * 3 quanta plus Timing1's two segment fields (bits 0-3 and 4-6). */
+unsigned int VCI_InitCAN(unsigned int type, unsigned int index, unsigned int can, VCI_INIT_CONFIG *config)
 {
+    const char *bitrate = getenv("CONTROLCAN_BITRATE");
+    int quanta = ((config->Timing0 & 0x3f) + 1) * (3 + (config->Timing1 & 0x0f) + (config->Timing1 >> 4 & 0x07));
+    on_bus_speed = !bitrate || 8000 / quanta == atoi(bitrate);
     return 1;
 }
 
@@ -81,7 +99,7 @@ unsigned int VCI_Receive(unsigned int type, unsigned int index, unsigned int can
 {
     char line[256], *p;
     unsigned int n = 0;
-    FILE *f = started ? open_env("CONTROLCAN_RX", "r") : NULL;
+    FILE *f = started && on_bus_speed ? open_env("CONTROLCAN_RX", "r") : NULL;
     if (!f)
         return 0;
     fseek(f, rx_offset, SEEK_SET);
@@ -105,7 +123,7 @@ unsigned int VCI_Transmit(unsigned int type, unsigned int index, unsigned int ca
                           unsigned int len)
 {
     unsigned int i, j;
-    FILE *f = started ? open_env("CONTROLCAN_TX", "a") : NULL;
+    FILE *f = started && on_bus_speed ? open_env("CONTROLCAN_TX", "a") : NULL;
     if (!f)
         return 0;
     for (i = 0; i < len; i++)

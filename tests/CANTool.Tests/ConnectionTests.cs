@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using Xunit;
 using static CANTool.Tests.Bus;
+using Settings = CANTool.Properties.Settings;
 
 namespace CANTool.Tests
 {
@@ -28,6 +30,32 @@ namespace CANTool.Tests
                 Click(form, "buttonConnect");
                 Receive(form, "610#E803000000000000");
                 Assert.Equal("1", Devices(form).Items[0].SubItems[2].Text);
+            }
+        }
+
+        [Theory]
+        [InlineData("666 Kbps", "666")]
+        [InlineData("800 Kbps", "800")]
+        public void ConnectKeepsTheSavedPortAndRunsAtTheChosenBitRate(string baud, string bitrate)
+        {
+            Settings.Default.Port = "1";
+            Settings.Default.Baud = baud;
+            Environment.SetEnvironmentVariable("CONTROLCAN_BITRATE", bitrate);
+            try
+            {
+                File.Delete(Table);
+                using (var form = Window())
+                {
+                    Assert.Equal(1, Get<System.Windows.Forms.ComboBox>(form, "comboBox_CANIndex").SelectedIndex);
+                    Connect(form);
+                    Add(form, "ECUMaster EGT CH 1-4", "1552");
+                    Receive(form, "610#E803000000000000");
+                    Assert.Equal("1", Devices(form).Items[0].SubItems[2].Text);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CONTROLCAN_BITRATE", null);
             }
         }
     }

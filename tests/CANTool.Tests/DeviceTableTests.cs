@@ -38,6 +38,7 @@ namespace CANTool.Tests
                 {
                     next.Show();
                     Assert.Equal(new[] { "ECUMaster EGT CH 1-4 1552", "Link CAN Lambda 0950" }, Rows(next));
+                    Assert.Equal("EGT1-4", Devices(next).Items[0].SubItems[3].Text);
                     Select(next, 0, 1);
                     Fire(next, "removed");
                     Fire(next, "OnApplicationExit");
