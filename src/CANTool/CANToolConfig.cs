@@ -139,11 +139,11 @@ namespace CANTool
         public string sLAM8;
         public int stLam1;
         public string seLam1;
-        string dlldir; 
+        string dllPath; 
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Load unmanaged ControlCAN.dll from resource and return dll directory
+        /// Load unmanaged ControlCAN.dll from resource and return its path
         /// </summary>
         public static class CommonUtils
         {
@@ -203,9 +203,9 @@ namespace CANTool
                 ProcessStartInfo info = new ProcessStartInfo();
                 info.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 info.FileName = "cmd.exe";
-                // dlldir is a full path and is quoted so folders with spaces stay one argument to
+                // dllPath is a full path and is quoted so folders with spaces stay one argument to
                 // del.
-                info.Arguments = "/C del \"" + dlldir + "\"";
+                info.Arguments = "/C del \"" + dllPath + "\"";
                 p.StartInfo = info;
                 p.Start();
                     
@@ -226,7 +226,7 @@ namespace CANTool
                      from subitem in item.SubItems.Cast<ListViewItem.ListViewSubItem>()
                      select new XElement(subitem == item.SubItems[0]  ? "DName" : listViewDevices.Columns[item.SubItems.IndexOf(subitem)].Text.ToLower() , subitem.Text)
          ))));
-                newInformationXml.Save(dlldir + ".xml");
+                newInformationXml.Save(dllPath + ".xml");
             }
         }
 
@@ -243,7 +243,7 @@ namespace CANTool
             // the close in OnApplicationExit.
             locationToSaveDll = CANToolConfig.CommonUtils.LoadUnmanagedLibraryFromResource(Assembly.GetExecutingAssembly(), internalResourcesDllPath, DllName);
 
-            dlldir = locationToSaveDll;
+            dllPath = locationToSaveDll;
 
 
             Application.ApplicationExit += new EventHandler(this.OnApplicationExit);
@@ -267,10 +267,10 @@ namespace CANTool
                 // The device table is stored beside the extracted dll under its name plus ".xml",
                 // for example ControlCAN.dll.xml. This runs after InitializeComponent because it
                 // fills listViewDevices.
-                XDocument doc = XDocument.Load(dlldir + ".xml");
-                foreach (XElement plant in doc.Descendants("Device"))
+                XDocument doc = XDocument.Load(dllPath + ".xml");
+                foreach (XElement node in doc.Descendants("Device"))
                 {
-                    ListViewItem device = new ListViewItem(new String[] { plant.Element("DName").Value, plant.Element("msgid").Value, plant.Element("packets").Value, (string)plant.Element("guage") });
+                    ListViewItem device = new ListViewItem(new String[] { node.Element("DName").Value, node.Element("msgid").Value, node.Element("packets").Value, (string)node.Element("guage") });
                     listViewDevices.Items.Add(device);
                 }
             }
