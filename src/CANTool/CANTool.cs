@@ -549,19 +549,18 @@ namespace CANTool
         public static System.Windows.Forms.Timer dynodata = new System.Windows.Forms.Timer();
         private void dynodata_Tick(object sender, EventArgs e)
         {
-            // Casting a null-conditional result to float throws when that result is null. This
-            // check keeps the casts below from failing while the connection is not yet set.
+            // This check keeps the reads below from failing while the connection is not yet set.
             if (dynoDataConnection != null)
             {
-                DRPM = (float)dynoDataConnection?.polledDataSet.engineRPM;
-                DHP = (float)dynoDataConnection?.polledDataSet.wheelHP.value;
-                DNM = (float)dynoDataConnection?.polledDataSet.wheelTorque.value;
+                DRPM = (float)dynoDataConnection.polledDataSet.engineRPM;
+                DHP = (float)dynoDataConnection.polledDataSet.wheelHP.value;
+                DNM = (float)dynoDataConnection.polledDataSet.wheelTorque.value;
                 // This reads the first three aux entries, so aux must hold at least three elements
                 // here.
-                AUX1 = (float)dynoDataConnection?.polledDataSet.aux[0];
-                AUX2 = (float)dynoDataConnection?.polledDataSet.aux[1];
-                AUX3 = (float)dynoDataConnection?.polledDataSet.aux[2];
-                EGT = (float)dynoDataConnection?.polledDataSet.aux[0];
+                AUX1 = (float)dynoDataConnection.polledDataSet.aux[0];
+                AUX2 = (float)dynoDataConnection.polledDataSet.aux[1];
+                AUX3 = (float)dynoDataConnection.polledDataSet.aux[2];
+                EGT = (float)dynoDataConnection.polledDataSet.aux[0];
             }
         }
     }

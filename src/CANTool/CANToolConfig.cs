@@ -210,24 +210,20 @@ namespace CANTool
                 p.Start();
                     
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("Failed to clean up extracted unmanaged dll.");
             }
 
             // Save device table to xml
-            XElement data = new XElement("Data");
-            XElement rows = new XElement("Rows");
-            {
-                XDocument newInformationXml = new XDocument(new XElement("Data",
+            XDocument newInformationXml = new XDocument(new XElement("Data",
                 (
                  from item in listViewDevices.Items.Cast<ListViewItem>() 
                  select new XElement("Device",
                      from subitem in item.SubItems.Cast<ListViewItem.ListViewSubItem>()
                      select new XElement(subitem == item.SubItems[0]  ? "DName" : listViewDevices.Columns[item.SubItems.IndexOf(subitem)].Text.ToLower() , subitem.Text)
          ))));
-                newInformationXml.Save(dllPath + ".xml");
-            }
+            newInformationXml.Save(dllPath + ".xml");
         }
 
 
@@ -236,14 +232,11 @@ namespace CANTool
         {            
             string internalResourcesDllPath = "CANTool.ControlCAN.dll";
             string DllName = "ControlCAN.dll";
-            string locationToSaveDll;
             
             // This must stay the first step of construction. It writes ControlCAN.dll beside the
             // plugin assembly and loads it, so it has to happen before any VCI_ call, including
             // the close in OnApplicationExit.
-            locationToSaveDll = CANToolConfig.CommonUtils.LoadUnmanagedLibraryFromResource(Assembly.GetExecutingAssembly(), internalResourcesDllPath, DllName);
-
-            dllPath = locationToSaveDll;
+            dllPath = CANToolConfig.CommonUtils.LoadUnmanagedLibraryFromResource(Assembly.GetExecutingAssembly(), internalResourcesDllPath, DllName);
 
 
             Application.ApplicationExit += new EventHandler(this.OnApplicationExit);
@@ -291,7 +284,7 @@ namespace CANTool
             double value)                       // value to convert
             {
                 double scale = (double)(newEnd - newStart) / (originalEnd - originalStart);
-                return (double)(newStart + ((value - originalStart) * scale));
+                return newStart + ((value - originalStart) * scale);
             }
 
         void CANToolConfig_Load(object sender, EventArgs e)
@@ -413,7 +406,7 @@ namespace CANTool
 
             }
             buttonConnect.Text = ((m_bOpen == 1) ? "Disconnect" : "Connect");
-            timer_rec.Enabled = ((m_bOpen == 1) ? true : false);
+            timer_rec.Enabled = (m_bOpen == 1);
 
             // StartCAN runs only after VCI_InitCAN on the same channel. On the disconnect path
             // m_bOpen is 0 here, so nothing is started.
